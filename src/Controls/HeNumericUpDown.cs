@@ -1,0 +1,71 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Walleye.Controls {
+	/// <summary>
+	/// Numeric box that selects all of its text when it gains focus or is clicked, so typing
+	/// replaces the value instead of inserting into it.
+	/// </summary>
+	public class HeNumericUpDown : System.Windows.Forms.NumericUpDown {
+
+		#region declarations...
+
+		private System.ComponentModel.Container components = null;
+
+		private delegate void SelectInvoker(int start, int len);
+
+		#endregion
+
+		#region initializers...
+
+		public HeNumericUpDown() {
+
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+
+			this.GotFocus += new EventHandler(this.TestNumberControl_GotFocus);
+			this.Click += new EventHandler(this.TestNumberControl_Click);
+		}
+
+		protected override void Dispose( bool disposing ) {
+			if( disposing ) {
+				if ( components != null ) {
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#endregion
+
+		#region Component Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.components = new System.ComponentModel.Container();
+		}
+		#endregion
+
+		private void TestNumberControl_GotFocus(object sender, EventArgs e) {
+			// 999 only has to be at least the text length; the selection stops at the end of the
+			// text.
+			this.Select(0, 999);
+		}
+
+		private void numericUpDown1_Enter(object sender, System.EventArgs e) {
+			SelectInvoker s = new SelectInvoker(this.Select);
+			object[] args = new object[2];
+			args[0] = 0;
+			args[1] = this.Text.Length;
+			// BeginInvoke queues the select to run after the current event has been handled.
+			this.BeginInvoke(s, args);
+		}
+
+		private void TestNumberControl_Click(object sender, System.EventArgs e) {
+			this.Select(0, 999);
+		}
+	}
+}
