@@ -149,6 +149,49 @@ namespace Walleye.Forms
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+
+			// settings, menus and tray icon
+			this.w = new WalleyeUtil();
+			this.w.LoadPreferences();
+			this.systrayContextMenu = new System.Windows.Forms.ContextMenu();
+			this.miExit = new System.Windows.Forms.MenuItem();
+			this.miAbout = new System.Windows.Forms.MenuItem();
+			this.miRestore = new System.Windows.Forms.MenuItem();
+			this.miStatus = new System.Windows.Forms.MenuItem();
+			this.miQuiet = new System.Windows.Forms.MenuItem();
+			this.miSep = new System.Windows.Forms.MenuItem();
+			this.snoozeMenu = new System.Windows.Forms.ContextMenu();
+			this.mi5m = new System.Windows.Forms.MenuItem();
+			this.mi15m = new System.Windows.Forms.MenuItem();
+			this.mi30m = new System.Windows.Forms.MenuItem();
+			this.mi60m = new System.Windows.Forms.MenuItem();
+			this.mi2h = new System.Windows.Forms.MenuItem();
+			this.mi8h = new System.Windows.Forms.MenuItem();
+			this.mi24h = new System.Windows.Forms.MenuItem();
+			this.mi7d = new System.Windows.Forms.MenuItem();
+			this.mi30d = new System.Windows.Forms.MenuItem();
+			setupIcon();
+			setupSnooze();
+
+			// handlers
+			this.timer.Tick += new System.EventHandler(this.timer_Tick);
+			this.cmdSetRel1.Click += new System.EventHandler(this.cmdSetRel1_Click);
+			this.cmdSetRel2.Click += new System.EventHandler(this.cmdSetRel2_Click);
+			this.cmdSetRel3.Click += new System.EventHandler(this.cmdSetRel3_Click);
+			this.cmdSetRel4.Click += new System.EventHandler(this.cmdSetRel4_Click);
+			this.cmdSetRel5.Click += new System.EventHandler(this.cmdSetRel5_Click);
+			this.cmdAbout.Click += new System.EventHandler(this.cmdAbout_Click);
+			this.cmdExit.Click += new System.EventHandler(this.cmdExit_Click);
+			this.cmdSnooze2.MouseEnter += new System.EventHandler(this.cmdSnooze2_MouseEnter);
+			this.cmdSnooze3.MouseEnter += new System.EventHandler(this.cmdSnooze3_MouseEnter);
+			this.cmdSnooze4.MouseEnter += new System.EventHandler(this.cmdSnooze4_MouseEnter);
+			this.cmdSnooze5.MouseEnter += new System.EventHandler(this.cmdSnooze5_MouseEnter);
+			this.Load += new System.EventHandler(this.WalleyeForm_Load);
+			this.Resize += new System.EventHandler(this.WalleyeForm_Resize);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.WalleyeForm_Closing);
+
+			// saved alarms
+			loadData();
 		}
 
 		/// <summary>
@@ -1267,7 +1310,9 @@ namespace Walleye.Forms
 			}
 		}
 		private void WalleyeForm_Resize(object sender, System.EventArgs e) {
-			if(this.WindowState == FormWindowState.Minimized) {
+			// Showing the window from the tray can raise Resize while it still reads as
+			// minimized; while the tray icon shows, that does not send it back.
+			if(this.WindowState == FormWindowState.Minimized && !systrayIcon.Visible) {
 				toggleStatus(true);
 			}
 		}
@@ -1804,9 +1849,10 @@ namespace Walleye.Forms
 
 
 		private void toggleStatus(bool showIcon) {
-			systrayIcon.Visible = showIcon;
 			// The tray icon and the main window are never visible at the same time.
+			// The icon changes after the window, so Resize sees the icon while the window shows.
 			this.Visible = !showIcon;
+			systrayIcon.Visible = showIcon;
 			if(!showIcon) {
 				this.WindowState = FormWindowState.Normal;
 				this.Activate();
