@@ -26,6 +26,8 @@ namespace Walleye.Controls {
 
 			this.GotFocus += new EventHandler(this.TestNumberControl_GotFocus);
 			this.Click += new EventHandler(this.TestNumberControl_Click);
+			// Mono raises no Click for a click in the text, only MouseUp.
+			this.MouseUp += new MouseEventHandler(this.TestNumberControl_Click);
 		}
 
 		protected override void Dispose( bool disposing ) {

@@ -166,7 +166,7 @@ namespace Walleye.Tests {
 		}
 
 		[Fact]
-		public void NumberBoxSelectsAllItsTextOnFocus() {
+		public void NumberBoxSelectsAllItsTextOnFocusAndClick() {
 			Ui.WriteData();
 			WalleyeForm form = Ui.Start();
 			HeNumericUpDown days = Ui.Find<HeNumericUpDown>(form, "numDays1");
@@ -181,6 +181,11 @@ namespace Walleye.Tests {
 				}
 			}
 			Assert.Equal("12", edit.Text);
+			Assert.Equal(2, edit.SelectionLength);
+
+			// a click in the text, after which Mono raises MouseUp on the box
+			edit.Select(1, 0);
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(days, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 			Assert.Equal(2, edit.SelectionLength);
 			Ui.Exit(form);
 		}
