@@ -55,7 +55,7 @@ namespace Walleye.Tests {
 				"Timer1Time", DateTime.Now.AddMinutes(-5).ToString(), "Timer1Active", "yes",
 				"Timer3Time", future.ToString(), "Timer3Active", "yes");
 			WalleyeForm form = Ui.Start();
-			Ui.Pump(1300);
+			Ui.Pump(1500);
 
 			Assert.StartsWith("-5m ", form.lblCountDown1.Text);
 			Assert.Equal(NegColor, form.lblCountDown1.ForeColor);
@@ -67,17 +67,21 @@ namespace Walleye.Tests {
 
 		[Fact]
 		public void AlarmFallsDueOncePerExpiryAndTrayRearmsIt() {
-			Ui.WriteData("Timer1Time", DateTime.Now.AddSeconds(1).ToString(), "Timer1Active", "yes");
+			Ui.WriteData("Timer1Time", DateTime.Now.AddSeconds(3).ToString(), "Timer1Active", "yes");
 			WalleyeForm form = Ui.Start();
 			Assert.False(form.AlarmExpired1);
-			Ui.Pump(2300);
+			Ui.Pump(4200);
 			Assert.True(form.AlarmExpired1);
 			Assert.False(form.AlarmExpired2);
 
+			// with the clock held, going to the tray re-arms it, and the next tick sounds it again
+			System.Windows.Forms.Timer timer = Ui.Field<System.Windows.Forms.Timer>(form, "timer");
+			timer.Enabled = false;
 			form.WindowState = FormWindowState.Minimized;
-			Ui.Pump(300);
+			Ui.Pump(500);
 			Assert.False(form.AlarmExpired1);
-			Ui.Pump(1200);
+			timer.Enabled = true;
+			Ui.Pump(1300);
 			Assert.True(form.AlarmExpired1);
 			Ui.Exit(form);
 		}
