@@ -223,9 +223,7 @@ namespace Walleye {
 			setDefaultSettings();
 
 			try {
-				// This uses the working directory at load time, while saving uses the one captured
-				// in the constructor.
-				xReader = new XmlTextReader( Directory.GetCurrentDirectory() + @"\walleye.xml" );
+				xReader = new XmlTextReader( assemblyLocation + @"\walleye.xml" );
 
 				// never resolve external entities
 				xReader.XmlResolver = null;
@@ -236,6 +234,7 @@ namespace Walleye {
 			}
 			catch {
 				// With no file, the defaults set above are the settings in use.
+				xReader.Close();
 				MessageBox.Show("No existing data file found.");
 				return;
 			}
@@ -299,11 +298,12 @@ namespace Walleye {
 		private string unXmlSafe(string inString) {
 			string outString = inString;
 			System.Char apos = '"';
-			outString = outString.Replace("&amp;", "&");
 			outString = outString.Replace("&gt;", ">");
 			outString = outString.Replace("&lt;", "<");
 			outString = outString.Replace("&apos;", "'");
 			outString = outString.Replace("&quot;", apos.ToString());
+			// "&" is restored last, so that an entity written as text is not decoded twice.
+			outString = outString.Replace("&amp;", "&");
 			return outString;
 		}
 

@@ -1306,6 +1306,7 @@ namespace Walleye.Forms
 			if(!result)
 			{
 				MessageBox.Show("This program is already running.");
+				okToClose = true;
 				this.Close();
 			}
 		}

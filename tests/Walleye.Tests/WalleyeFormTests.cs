@@ -28,6 +28,29 @@ namespace Walleye.Tests {
 			Assert.True(Ui.Find<CheckBox>(form, "chkQuietMode").Checked);
 			Assert.Equal(7, form.numStatusDelay.Value);
 			Assert.False(Ui.Find<CheckBox>(form, "chkShowStatus").Checked);
+
+			// a second start while this one runs says so, and closes once the message is answered
+			Mutex held = WalleyeForm.mutex;
+			string message = null;
+			new Thread(delegate() {
+				Thread.Sleep(500);
+				form.BeginInvoke((MethodInvoker)delegate {
+					foreach (Form box in Application.OpenForms) {
+						if (box.GetType().Name == "MessageBoxForm") {
+							message = Ui.Field<string>(box, "msgbox_text");
+							box.Close();
+							break;
+						}
+					}
+				});
+			}).Start();
+			WalleyeForm second = new WalleyeForm();
+			second.Show();
+			Ui.Pump(300);
+			WalleyeForm.mutex.Close();
+			WalleyeForm.mutex = held;
+			Assert.Equal("This program is already running.", message);
+			Assert.True(second.IsDisposed);
 			Ui.Exit(form);
 		}
 
@@ -106,6 +129,12 @@ namespace Walleye.Tests {
 
 			Assert.InRange(Ui.Find<DateTimePicker>(form, "dteAbsolute2").Value, before, after);
 			Assert.Equal(first, Ui.Find<DateTimePicker>(form, "dteAbsolute1").Value);
+
+			// the right-click menu snoozes the button that the mouse last entered
+			typeof(Control).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Find<Button>(form, "cmdSnooze3"), new object[] { EventArgs.Empty });
+			before = DateTime.Now.AddMinutes(5);
+			Ui.Field<MenuItem>(form, "mi5m").PerformClick();
+			Assert.InRange(Ui.Find<DateTimePicker>(form, "dteAbsolute3").Value, before, DateTime.Now.AddMinutes(5));
 			Ui.Exit(form);
 		}
 
