@@ -283,25 +283,25 @@ namespace Walleye {
 		// workarounds for XML foibles
 		private string xmlSafe(string inString) {
 			string outString = inString;
-			System.Char apos = '"';
+			System.Char quot = '"';
 			// "&" must be replaced first. Otherwise the entities added below would be escaped
 			// again, turning "<" into "&amp;lt;".
 			outString = outString.Replace("&", "&amp;");
 			outString = outString.Replace(">", "&gt;");
 			outString = outString.Replace("<", "&lt;");
 			outString = outString.Replace("'", "&apos;");
-			outString = outString.Replace(apos.ToString(), "&quot;");
+			outString = outString.Replace(quot.ToString(), "&quot;");
 			return outString;
 		}
 
 		// workarounds for XML foibles
 		private string unXmlSafe(string inString) {
 			string outString = inString;
-			System.Char apos = '"';
+			System.Char quot = '"';
 			outString = outString.Replace("&gt;", ">");
 			outString = outString.Replace("&lt;", "<");
 			outString = outString.Replace("&apos;", "'");
-			outString = outString.Replace("&quot;", apos.ToString());
+			outString = outString.Replace("&quot;", quot.ToString());
 			// "&" is restored last, so that an entity written as text is not decoded twice.
 			outString = outString.Replace("&amp;", "&");
 			return outString;
