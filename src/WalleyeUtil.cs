@@ -78,7 +78,7 @@ namespace Walleye {
 		// constructor
 		public WalleyeUtil() {
 			// create the file location
-			assemblyLocation = Directory.GetCurrentDirectory().ToString();
+			assemblyLocation = Directory.GetCurrentDirectory();
 
 			// get resources
 			getResources();

@@ -1426,9 +1426,7 @@ namespace Walleye.Forms
 		}
 
 		private string getTimeDiffStr(DateTime time1) {
-			DateTime time2 = DateTime.Now;
-
-			return getTimeDiffStr(time1, time2);
+			return getTimeDiffStr(time1, DateTime.Now);
 		}
 		
 		private void saveData() {
