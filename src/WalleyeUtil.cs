@@ -70,15 +70,15 @@ namespace Walleye {
 		private string walleyeAlarmIconRes = "Walleye.Embedded.Alarm.ico";
 		private string walleyeLicenseRes = "Walleye.Embedded.license.txt";
 
-		// store the assembly location
-		private string assemblyLocation;
+		// store the working directory, where walleye.xml is kept
+		private string workingDirectory;
 
 		#endregion
 
 		// constructor
 		public WalleyeUtil() {
 			// create the file location
-			assemblyLocation = Directory.GetCurrentDirectory();
+			workingDirectory = Directory.GetCurrentDirectory();
 
 			// get resources
 			getResources();
@@ -138,7 +138,7 @@ namespace Walleye {
 			try {
 				// Creating the writer overwrites any existing file. It writes UTF-16 with a byte
 				// order mark, which the reader uses to detect the encoding.
-				xWriter = new XmlTextWriter( assemblyLocation + @"\walleye.xml", Encoding.Unicode );
+				xWriter = new XmlTextWriter( workingDirectory + @"\walleye.xml", Encoding.Unicode );
 			}
 			catch (Exception e) {
 				MessageBox.Show("Could not save preferences. " + e.Message);
@@ -223,7 +223,7 @@ namespace Walleye {
 			setDefaultSettings();
 
 			try {
-				xReader = new XmlTextReader( assemblyLocation + @"\walleye.xml" );
+				xReader = new XmlTextReader( workingDirectory + @"\walleye.xml" );
 
 				// never resolve external entities
 				xReader.XmlResolver = null;
