@@ -24,10 +24,10 @@ namespace Walleye.Controls {
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
-			this.GotFocus += new EventHandler(this.TestNumberControl_GotFocus);
-			this.Click += new EventHandler(this.TestNumberControl_Click);
+			this.GotFocus += new EventHandler(this.HeNumericUpDown_GotFocus);
+			this.Click += new EventHandler(this.HeNumericUpDown_Click);
 			// Mono raises no Click for a click in the text, only MouseUp.
-			this.MouseUp += new MouseEventHandler(this.TestNumberControl_Click);
+			this.MouseUp += new MouseEventHandler(this.HeNumericUpDown_Click);
 		}
 
 		protected override void Dispose( bool disposing ) {
@@ -51,13 +51,13 @@ namespace Walleye.Controls {
 		}
 		#endregion
 
-		private void TestNumberControl_GotFocus(object sender, EventArgs e) {
+		private void HeNumericUpDown_GotFocus(object sender, EventArgs e) {
 			// 999 only has to be at least the text length; the selection stops at the end of the
 			// text.
 			this.Select(0, 999);
 		}
 
-		private void numericUpDown1_Enter(object sender, System.EventArgs e) {
+		private void HeNumericUpDown_Enter(object sender, System.EventArgs e) {
 			SelectInvoker s = new SelectInvoker(this.Select);
 			object[] args = new object[2];
 			args[0] = 0;
@@ -66,7 +66,7 @@ namespace Walleye.Controls {
 			this.BeginInvoke(s, args);
 		}
 
-		private void TestNumberControl_Click(object sender, System.EventArgs e) {
+		private void HeNumericUpDown_Click(object sender, System.EventArgs e) {
 			this.Select(0, 999);
 		}
 	}
