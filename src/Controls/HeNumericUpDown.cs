@@ -69,5 +69,12 @@ namespace Walleye.Controls {
 		private void HeNumericUpDown_Click(object sender, System.EventArgs e) {
 			this.Select(0, 999);
 		}
+
+		protected override void UpdateEditText() {
+			base.UpdateEditText();
+			// Mono leaves ChangingText set when the text was already the same, and would then take
+			// the first typed digit for the program's own change and keep the old value.
+			this.ChangingText = false;
+		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -60,7 +61,8 @@ namespace Walleye.Tests {
 			WalleyeForm form = Ui.Start();
 			Ui.Find<HeNumericUpDown>(form, "numDays1").Value = 1;
 			Ui.Find<HeNumericUpDown>(form, "numHours1").Value = 2;
-			Ui.Find<HeNumericUpDown>(form, "numMinutes1").Value = 3;
+			// the minutes come through the box's own text box, as typing does
+			Ui.Find<HeNumericUpDown>(form, "numMinutes1").Controls.OfType<TextBox>().Single().Text = "3";
 
 			DateTime before = DateTime.Now.AddDays(1).AddHours(2).AddMinutes(3);
 			Ui.Find<Button>(form, "cmdSetRel1").PerformClick();
